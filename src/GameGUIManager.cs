@@ -503,7 +503,7 @@ public class GameGUIManager : Singleton<GameGUIManager>
 		}
 		else
 		{
-			mTextMesh.text = "Winning Valkyrie.6V.Rb";
+			mTextMesh.text = "Winning Valkyrie.12.Vl";
 			mLayer = "Winning Valkyrie";
 		}
 		mDisc = "12";
