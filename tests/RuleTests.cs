@@ -1,0 +1,97 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The rules that the rolls and the start rest on.
+public class RuleTests : SceneTest
+{
+	// Toggles turned off, then the disc range that stays (numbers 0–14, letters 15–42, GT 43–45).
+	[Theory]
+	[InlineData("DiscOnClick 1|DiscOnClick 2", 15, 42)]
+	[InlineData("DiscOnClick 0|DiscOnClick 2", 0, 14)]
+	[InlineData("DiscOnClick 0|DiscOnClick 1", 43, 45)]
+	[InlineData("", 0, 45)]
+	public void DiscCategoriesBoundTheDiscAndOnlyNumbersKeepAFrame(string offs, int from, int to)
+	{
+		Scene scene = Scene.Build();
+		Press(scene, offs.Split('|', System.StringSplitOptions.RemoveEmptyEntries));
+		bool framed = false;
+		Spin(scene, () =>
+		{
+			int index = System.Array.IndexOf(Table(scene, "DiscTbl"), Part(scene, "mDisc"));
+			Assert.InRange(index, from, to);
+			Assert.True(index < 15 || Part(scene, "mFrame") == string.Empty);
+			framed |= Part(scene, "mFrame") != string.Empty;
+		});
+		Assert.Equal(from < 15, framed);
+	}
+
+	[Fact]
+	public void GtLayerTextHasBaseAndWeightInTheSystemLanguage()
+	{
+		Application.systemLanguage = SystemLanguage.Japanese;
+		Scene scene = Scene.Build();
+		Press(scene, "LayerOnClick 0", "LayerOnClick 1", "LayerOnClick 2", "LayerOnClick 3", "LayerOnClick 4");
+		Spin(scene, () =>
+		{
+			string layer = Part(scene, "mLayer");
+			Assert.True(InRange(Table(scene, "LayerTblJp"), layer, 98, 100));
+			string text = scene.Text.text;
+			Assert.Contains(Table(scene, "BaseJp"), name => text.StartsWith(name + Plain(scene) + " "));
+			Assert.Contains(text.Substring(text.LastIndexOf(' ') + 1), Table(scene, "WeightJp"));
+		});
+	}
+
+	[Fact]
+	public void NightmareLayerTextHasNoDisc()
+	{
+		Scene scene = Scene.Build();
+		Press(scene, "LayerOnClick 0", "LayerOnClick 1", "LayerOnClick 2", "LayerOnClick 4", "LayerOnClick 5");
+		int seen = 0;
+		for (int roll = 0; roll < 20 && seen < 3; roll++)
+		{
+			Spin(scene, () =>
+			{
+				string frame = Part(scene, "mFrame");
+				if (Part(scene, "mLayer") == "Nightmare Longinus")
+				{
+					seen++;
+					Assert.Equal("Nightmare Longinus." + (frame == string.Empty ? "" : frame + ".") + Part(scene, "mDriver"), scene.Text.text);
+				}
+			});
+		}
+		Assert.True(seen > 0);
+	}
+
+	[Fact]
+	public void MarkerOneAddsTheGtKeysAndKeepsTheOtherChoices()
+	{
+		ES3.Save<bool>(Define.B_VERSION_00, true);
+		for (int index = 0; index < 5; index++)
+		{
+			ES3.Save<bool>(Define.B_KEY_LAYER + index, index != 1);
+		}
+		ES3.Save<bool>(Define.B_KEY_DISC_ALPHABET, false);
+		ES3.Save<bool>(Define.B_KEY_DISC_NUMBER, true);
+
+		Scene scene = Scene.Build();
+		Assert.Equal(new[] { true, false, true, true, true, true }, scene.LayerToggles.Select(toggle => toggle.isOn));
+		Assert.Equal(new[] { false, true, true }, scene.DiscToggles.Select(toggle => toggle.isOn));
+		Assert.True(ES3.KeyExists(Define.B_VERSION_01));
+	}
+
+	[Fact]
+	public void NoCategoryChosenDisablesItsButtonAndKeepsItsPart()
+	{
+		Scene scene = Scene.Build();
+		Press(scene, Enumerable.Range(0, 6).Select(index => "LayerOnClick " + index).Concat(Enumerable.Range(0, 3).Select(index => "DiscOnClick " + index)).ToArray());
+		Assert.False(scene.LayerButton.interactable || scene.DiscButton.interactable);
+		ClearOutput();
+		Press(scene, "LayerRandomClick", "DiscRandomClick");
+		Assert.DoesNotContain("play drum", Output);
+
+		scene.Run("CreateByeblade");
+		Assert.Equal(("Winning Valkyrie", "12"), (Part(scene, "mLayer"), Part(scene, "mDisc")));
+		Assert.StartsWith("Winning Valkyrie.12", scene.Text.text);
+	}
+}
