@@ -201,7 +201,7 @@ namespace UnityEngine
 		{
 			Time.deltaTime = deltaTime;
 			List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
-			foreach (GameObject gameObject in GameObject.sAll.ToArray())
+			foreach (GameObject gameObject in GameObject.sAll)
 			{
 				foreach (Component component in gameObject.mComponents)
 				{
