@@ -677,25 +677,30 @@ public class GameGUIManager : Singleton<GameGUIManager>
 							mFrame = string.Empty;
 						}
 					}
-					//アルファベットのみ
-					else if (mDiscToggle[0].isOn)
+					//アルファベット（他も選ばれている時は半分の確率）
+					else if (mDiscToggle[0].isOn && (!(mDiscToggle[1].isOn || mDiscToggle[2].isOn) || Random.Range(0, 2) == 0))
 					{
 						// The upper bound is exclusive, giving indices 15–42.
 						mDisc = DiscTbl[Random.Range(Define.DiscIndexTbl[2], Define.DiscIndexTbl[3])];
 						mFrame = string.Empty;
 					}
-					//数字のみ
-					else if (mDiscToggle[1].isOn)
+					//数字（GTも選ばれている時は半分の確率）
+					else if (mDiscToggle[1].isOn && (!mDiscToggle[2].isOn || Random.Range(0, 2) == 0))
 					{
 						mDisc = DiscTbl[Random.Range(Define.DiscIndexTbl[0], Define.DiscIndexTbl[1])];
 					}
-					//GTディスクのみ
+					//GTディスク
 					else if (mDiscToggle[2].isOn)
 					{
 						mDisc = DiscTbl[Random.Range(Define.DiscIndexTbl[4], Define.DiscIndexTbl[5])];
 						mFrame = string.Empty;
 					}
 				}
+			}
+			//フレームだけ更新した時も数字ディスク以外はフレームがない
+			if (mIsFrameUpdate && System.Array.IndexOf(DiscTbl, mDisc) >= Define.DiscIndexTbl[2])
+			{
+				mFrame = string.Empty;
 			}
 			//ナイトメアロンギヌス
 			if (mLayer == "ナイトメアロンギヌス" || mLayer == "Nightmare Longinus")

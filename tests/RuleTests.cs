@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -5,25 +7,44 @@ using Xunit;
 // The rules that the rolls and the start rest on.
 public class RuleTests : SceneTest
 {
-	// Toggles turned off, then the disc range that stays (numbers 0–14, letters 15–42, GT 43–45).
+	// Toggles turned off, then the disc categories that stay, by their first index (numbers 0,
+	// letters 15, GT 43): each of them is drawn, and only numbers keep a frame, on a frame-only
+	// re-roll too.
 	[Theory]
-	[InlineData("DiscOnClick 1|DiscOnClick 2", 15, 42)]
-	[InlineData("DiscOnClick 0|DiscOnClick 2", 0, 14)]
-	[InlineData("DiscOnClick 0|DiscOnClick 1", 43, 45)]
-	[InlineData("", 0, 45)]
-	public void DiscCategoriesBoundTheDiscAndOnlyNumbersKeepAFrame(string offs, int from, int to)
+	[InlineData("DiscOnClick 1|DiscOnClick 2", 15)]
+	[InlineData("DiscOnClick 0|DiscOnClick 2", 0)]
+	[InlineData("DiscOnClick 0|DiscOnClick 1", 43)]
+	[InlineData("DiscOnClick 2", 0, 15)]
+	[InlineData("DiscOnClick 0", 0, 43)]
+	[InlineData("", 0, 15, 43)]
+	public void DiscCategoriesBoundTheDiscAndOnlyNumbersKeepAFrame(string offs, params int[] categories)
 	{
 		Scene scene = Scene.Build();
 		Press(scene, offs.Split('|', System.StringSplitOptions.RemoveEmptyEntries));
+		SortedSet<int> drawn = new SortedSet<int>();
 		bool framed = false;
-		Spin(scene, () =>
+		int index = 0;
+		Action check = () =>
 		{
-			int index = System.Array.IndexOf(Table(scene, "DiscTbl"), Part(scene, "mDisc"));
-			Assert.InRange(index, from, to);
+			index = System.Array.IndexOf(Table(scene, "DiscTbl"), Part(scene, "mDisc"));
 			Assert.True(index < 15 || Part(scene, "mFrame") == string.Empty);
 			framed |= Part(scene, "mFrame") != string.Empty;
+		};
+		Spin(scene, () =>
+		{
+			check();
+			drawn.Add(index < 15 ? 0 : index < 43 ? 15 : 43);
 		});
-		Assert.Equal(from < 15, framed);
+		Assert.Equal(categories, drawn);
+		Assert.Equal(categories.Contains(0), framed);
+
+		scene.Frames(0.5f);
+		scene.Run("FrameRandomClick", 0.0f);
+		for (int frame = 0; frame < 90; frame++)
+		{
+			scene.Frames(1.0f / 60.0f);
+			check();
+		}
 	}
 
 	[Fact]
