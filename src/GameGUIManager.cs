@@ -11,6 +11,8 @@ using TMPro;
 public class GameGUIManager : Singleton<GameGUIManager>
 {
 	private int mLayerRand;//レイヤーのランダム値
+	private int mBaseRand;//ベースのランダム値
+	private int mWeightRand;//ウエイトのランダム値
 	private bool mIsAll;//全部更新
 	private bool mIsLayerUpdate;//レイヤー更新
 	private bool mIsDiscUpdate;//ディスク更新
@@ -244,9 +246,9 @@ public class GameGUIManager : Singleton<GameGUIManager>
 		"Shining Amaterios",
 		"Air Knight",
 		"Left Right Eclipse",
-		"Ace Dragon",
-		"Bushin Ashura",
-		"Slash Valkyrie",
+		"Dragon",
+		"Ashura",
+		"Valkyrie",
 	};
 	#endregion
 	#region ディスクリスト
@@ -644,6 +646,9 @@ public class GameGUIManager : Singleton<GameGUIManager>
 					{
 						mLayer = LayerTblEn[Random.Range(Define.LayerIndexTbl[mLayerRand, 0], Define.LayerIndexTbl[mLayerRand, 1])];
 					}
+					//GTのベースとウエイトはレイヤーと一緒に決める
+					mBaseRand = Random.Range(0, BaseJp.Length);
+					mWeightRand = Random.Range(0, 3);
 					//リストを消す
 					layer.Clear();
 				}
@@ -719,11 +724,11 @@ public class GameGUIManager : Singleton<GameGUIManager>
 			{
 				if(Application.systemLanguage == SystemLanguage.Japanese)
 				{
-					mTextMesh.text = BaseJp[Random.Range(0, BaseJp.Length)] +mLayer + "." + mDisc + mFrame + "." + mDriver + " " + WeightJp[Random.Range(0, 3)];
+					mTextMesh.text = BaseJp[mBaseRand] +mLayer + "." + mDisc + mFrame + "." + mDriver + " " + WeightJp[mWeightRand];
 				}
 				else 
 				{
-					mTextMesh.text = BaseEn[Random.Range(0, BaseJp.Length)] +mLayer + "." + mDisc + mFrame + "." + mDriver + " " + WeightEn[Random.Range(0, 3)];
+					mTextMesh.text = BaseEn[mBaseRand] + " " +mLayer + "." + mDisc + mFrame + "." + mDriver + " " + WeightEn[mWeightRand];
 				}
 			}
 			else 

@@ -47,20 +47,35 @@ public class RuleTests : SceneTest
 		}
 	}
 
-	[Fact]
-	public void GtLayerTextHasBaseAndWeightInTheSystemLanguage()
+	// The base is drawn apart from the layer name: joined as it is in Japanese, with a space in English.
+	[Theory]
+	[InlineData(SystemLanguage.Japanese, "Jp", "")]
+	[InlineData(SystemLanguage.English, "En", " ")]
+	public void GtLayerTextHasBaseAndWeightInTheSystemLanguage(SystemLanguage language, string suffix, string space)
 	{
-		Application.systemLanguage = SystemLanguage.Japanese;
+		Application.systemLanguage = language;
 		Scene scene = Scene.Build();
 		Press(scene, "LayerOnClick 0", "LayerOnClick 1", "LayerOnClick 2", "LayerOnClick 3", "LayerOnClick 4");
 		Spin(scene, () =>
 		{
 			string layer = Part(scene, "mLayer");
-			Assert.True(InRange(Table(scene, "LayerTblJp"), layer, 98, 100));
+			Assert.True(InRange(Table(scene, "LayerTbl" + suffix), layer, 98, 100));
 			string text = scene.Text.text;
-			Assert.Contains(Table(scene, "BaseJp"), name => text.StartsWith(name + Plain(scene) + " "));
-			Assert.Contains(text.Substring(text.LastIndexOf(' ') + 1), Table(scene, "WeightJp"));
+			Assert.Contains(Table(scene, "Base" + suffix), name => text.StartsWith(name + space + Plain(scene) + " "));
+			Assert.Contains(text.Substring(text.LastIndexOf(' ') + 1), Table(scene, "Weight" + suffix));
 		});
+
+		// A driver re-roll keeps the base and the weight.
+		scene.Frames(0.5f);
+		string kept = scene.Text.text;
+		scene.Run("DriverRandomClick", 0.0f);
+		for (int frame = 0; frame < 90; frame++)
+		{
+			scene.Frames(1.0f / 60.0f);
+			string text = scene.Text.text;
+			Assert.Equal(kept.Substring(0, kept.IndexOf('.')), text.Substring(0, text.IndexOf('.')));
+			Assert.Equal(kept.Substring(kept.LastIndexOf(' ')), text.Substring(text.LastIndexOf(' ')));
+		}
 	}
 
 	[Fact]
