@@ -36,6 +36,8 @@ public class JobTests : SceneTest
 		Assert.False(scene.Panels["TouchLock"].activeSelf);
 		Assert.Equal("play drum\nstop drum\nplay finish\n", Output.Substring(Output.IndexOf("play drum")));
 		Assert.Contains(Part(scene, "mLayer"), Table(scene, "LayerTblEn"));
+		// No layer name holds the parts' separator.
+		Assert.All(Table(scene, "LayerTblEn").Concat(Table(scene, "LayerTblJp")), name => Assert.DoesNotContain(".", name));
 		Assert.Contains(Part(scene, "mDisc"), Table(scene, "DiscTbl"));
 		Assert.Contains(Part(scene, "mDriver"), last);
 	}
