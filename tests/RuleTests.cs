@@ -30,15 +30,19 @@ public class RuleTests : SceneTest
 			Assert.True(index < 15 || Part(scene, "mFrame") == string.Empty);
 			framed |= Part(scene, "mFrame") != string.Empty;
 		};
-		Spin(scene, () =>
+		// Two spins, so that GT, 3 of the 46 discs, is drawn too when all three are chosen.
+		for (int roll = 0; roll < 2; roll++)
 		{
-			check();
-			drawn.Add(index < 15 ? 0 : index < 43 ? 15 : 43);
-		});
+			Spin(scene, () =>
+			{
+				check();
+				drawn.Add(index < 15 ? 0 : index < 43 ? 15 : 43);
+			});
+			scene.Frames(0.5f);
+		}
 		Assert.Equal(categories, drawn);
 		Assert.Equal(categories.Contains(0), framed);
 
-		scene.Frames(0.5f);
 		scene.Run("FrameRandomClick", 0.0f);
 		for (int frame = 0; frame < 90; frame++)
 		{
