@@ -23,32 +23,23 @@ public class RuleTests : SceneTest
 		Press(scene, offs.Split('|', System.StringSplitOptions.RemoveEmptyEntries));
 		SortedSet<int> drawn = new SortedSet<int>();
 		bool framed = false;
-		int index = 0;
 		Action check = () =>
 		{
-			index = System.Array.IndexOf(Table(scene, "DiscTbl"), Part(scene, "mDisc"));
+			int index = System.Array.IndexOf(Table(scene, "DiscTbl"), Part(scene, "mDisc"));
 			Assert.True(index < 15 || Part(scene, "mFrame") == string.Empty);
 			framed |= Part(scene, "mFrame") != string.Empty;
+			drawn.Add(index < 15 ? 0 : index < 43 ? 15 : 43);
 		};
 		// Two spins, so that GT, 3 of the 46 discs, is drawn too when all three are chosen.
 		for (int roll = 0; roll < 2; roll++)
 		{
-			Spin(scene, () =>
-			{
-				check();
-				drawn.Add(index < 15 ? 0 : index < 43 ? 15 : 43);
-			});
+			Spin(scene, check);
 			scene.Frames(0.5f);
 		}
 		Assert.Equal(categories, drawn);
 		Assert.Equal(categories.Contains(0), framed);
 
-		scene.Run("FrameRandomClick", 0.0f);
-		for (int frame = 0; frame < 90; frame++)
-		{
-			scene.Frames(1.0f / 60.0f);
-			check();
-		}
+		Spin(scene, check, "FrameRandomClick");
 	}
 
 	// The base is drawn apart from the layer name: joined as it is in Japanese, with a space in English.
@@ -72,14 +63,12 @@ public class RuleTests : SceneTest
 		// A driver re-roll keeps the base and the weight.
 		scene.Frames(0.5f);
 		string kept = scene.Text.text;
-		scene.Run("DriverRandomClick", 0.0f);
-		for (int frame = 0; frame < 90; frame++)
+		Spin(scene, () =>
 		{
-			scene.Frames(1.0f / 60.0f);
 			string text = scene.Text.text;
 			Assert.Equal(kept.Substring(0, kept.IndexOf('.')), text.Substring(0, text.IndexOf('.')));
 			Assert.Equal(kept.Substring(kept.LastIndexOf(' ')), text.Substring(text.LastIndexOf(' ')));
-		}
+		}, "DriverRandomClick");
 	}
 
 	[Fact]

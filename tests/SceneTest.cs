@@ -42,10 +42,10 @@ public abstract class SceneTest : IDisposable
 	protected static string Plain(Scene scene) =>
 		Part(scene, "mLayer") + "." + Part(scene, "mDisc") + Part(scene, "mFrame") + "." + Part(scene, "mDriver");
 
-	// Presses CreateByeblade and checks each frame of the 1.5 s spin.
-	protected static void Spin(Scene scene, Action check)
+	// Presses a roll button (CreateByeblade unless named) and checks each frame of the 1.5 s spin.
+	protected static void Spin(Scene scene, Action check, string button = "CreateByeblade")
 	{
-		scene.Run("CreateByeblade", 0.0f);
+		scene.Run(button, 0.0f);
 		for (int frame = 0; frame < 90; frame++)
 		{
 			scene.Frames(1.0f / 60.0f);
