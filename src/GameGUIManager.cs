@@ -398,7 +398,7 @@ public class GameGUIManager : Singleton<GameGUIManager>
 	};
 	#endregion
 	/// <summary>
-	/// Keep three entries here and in WeightEn, because Update draws the weight with a literal 3.
+	/// WeightEn is drawn using WeightJp.Length, so both arrays must keep the same count.
 	/// </summary>
 	private string[] WeightJp = 
 	{
@@ -648,7 +648,7 @@ public class GameGUIManager : Singleton<GameGUIManager>
 					}
 					//GTのベースとウエイトはレイヤーと一緒に決める
 					mBaseRand = Random.Range(0, BaseJp.Length);
-					mWeightRand = Random.Range(0, 3);
+					mWeightRand = Random.Range(0, WeightJp.Length);
 					//リストを消す
 					layer.Clear();
 				}
