@@ -31,7 +31,7 @@ public abstract class SceneTest : IDisposable
 
 	protected void ClearOutput() => mOutput.GetStringBuilder().Clear();
 
-	// The first commit's tables, and the parts that the text is built from.
+	// The app's tables, and the parts that the text is built from.
 	protected static string[] Table(Scene scene, string name) => (string[])Field(scene, name);
 
 	protected static string Part(Scene scene, string name) => (string)Field(scene, name);

@@ -4,8 +4,8 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-// One short test a job, through the scene that example/ builds.
-public class JobTests : SceneTest
+// One short test for each feature, through the scene that example/ builds.
+public class FeatureTests : SceneTest
 {
 	[Fact]
 	public void FirstStartSavesEveryCategoryAndShowsTheDefaultsInTheSystemLanguage()
